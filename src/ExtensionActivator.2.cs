@@ -7,7 +7,7 @@
 /// production activator. The event descriptions and the provider description share one provider ID,
 /// which is what ties the events to the "VisualStudio Text Editor" provider.
 /// </summary>
-internal static class ExtensionActivator {
+internal static partial class ExtensionActivator {
     /// <summary>
     /// Written into every event description and into the single provider description, so changing
     /// it in one place re-links all events at once.
