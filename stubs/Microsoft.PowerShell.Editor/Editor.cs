@@ -14,6 +14,7 @@ using Microsoft.VisualStudio.Text.Classification;
 using Microsoft.VisualStudio.Text.Operations;
 using Microsoft.VisualStudio.UI.Undo;
 using Microsoft.VisualStudio.Utilities;
+using Microsoft.VisualStudio.Utilities.Implementation;
 
 namespace Microsoft.VisualStudio.Text.Editor
 {
@@ -195,10 +196,9 @@ namespace Microsoft.VisualStudio.Text.Editor.Implementation
         private IEnumerable<IMouseBindingFactoryExtension> _mouseBindingFactories;
         private IEnumerable<IKeyProcessorFactoryExtension> _keyProcessorFactories;
         private IEnumerable<ITextViewServiceExtension> _textViewServices;
-        private readonly List<IWpfTextView> _liveEditors = new List<IWpfTextView>();
-        private readonly Dictionary<IWpfTextView, string> _tags = new Dictionary<IWpfTextView, string>();
+        private readonly LiveObjectTracker<IWpfTextView> _tracker = new LiveObjectTracker<IWpfTextView>(editor => "view of a " + editor.TextBuffer.ContentType.TypeName + " buffer");
 
-        public bool TrackEditors { get; set; }
+        public bool TrackEditors { get { return _tracker.Tracking; } set { _tracker.Tracking = value; } }
 
         public IWpfTextView CreateTextView(IEnvironment context)
         {
@@ -212,11 +212,7 @@ namespace Microsoft.VisualStudio.Text.Editor.Implementation
             {
                 service.Instance(view, context);
             }
-            if (TrackEditors)
-            {
-                _liveEditors.Add(view);
-            }
-            return view;
+            return _tracker.Made(view);
         }
 
         public IWpfTextViewHost CreateTextViewHost(IEnvironment context)
@@ -236,7 +232,7 @@ namespace Microsoft.VisualStudio.Text.Editor.Implementation
 
         public void TagEditor(IWpfTextView editor, string tag)
         {
-            _tags[editor] = tag;
+            _tracker.Tag(editor, tag);
         }
 
         /// <summary>
@@ -244,13 +240,7 @@ namespace Microsoft.VisualStudio.Text.Editor.Implementation
         /// </summary>
         public int ReportLiveEditors(TextWriter writer)
         {
-            foreach (IWpfTextView editor in _liveEditors)
-            {
-                string tag;
-                _tags.TryGetValue(editor, out tag);
-                writer.WriteLine("view of a {0} buffer{1}", editor.TextBuffer.ContentType.TypeName, tag == null ? string.Empty : ", tagged " + tag);
-            }
-            return _liveEditors.Count;
+            return _tracker.Report(writer);
         }
     }
 

@@ -14,6 +14,7 @@ using Microsoft.VisualStudio.Text.Implementation;
 using Microsoft.VisualStudio.Text.Projection;
 using Microsoft.VisualStudio.Text.Projection.Implementation;
 using Microsoft.VisualStudio.Utilities;
+using Microsoft.VisualStudio.Utilities.Implementation;
 
 namespace Microsoft.VisualStudio.Text
 {
@@ -165,10 +166,9 @@ namespace Microsoft.VisualStudio.Text.Implementation
     public sealed class BufferFactory : ITextBufferFactory, IBufferTracker, IProjectionBufferFactory
     {
         private IContentTypeRegistry ContentTypeRegistry;
-        private readonly List<ITextBuffer> _liveBuffers = new List<ITextBuffer>();
-        private readonly Dictionary<ITextBuffer, string> _tags = new Dictionary<ITextBuffer, string>();
+        private readonly LiveObjectTracker<ITextBuffer> _tracker = new LiveObjectTracker<ITextBuffer>(buffer => string.Format("{0} buffer of {1} characters", buffer.ContentType.TypeName, buffer.CurrentSnapshot.Length));
 
-        public bool TrackBuffers { get; set; }
+        public bool TrackBuffers { get { return _tracker.Tracking; } set { _tracker.Tracking = value; } }
 
         public bool TrackSnapshots { get; set; }
 
@@ -179,7 +179,7 @@ namespace Microsoft.VisualStudio.Text.Implementation
 
         public ITextBuffer CreateTextBuffer(string text, IContentType contentType)
         {
-            return Track(new TextBuffer(contentType ?? ContentTypeRegistry.UnknownContentType, text));
+            return _tracker.Made(new TextBuffer(contentType ?? ContentTypeRegistry.UnknownContentType, text));
         }
 
         public ITextBuffer CreateTextBuffer(TextReader reader, IContentType contentType)
@@ -189,7 +189,7 @@ namespace Microsoft.VisualStudio.Text.Implementation
 
         public IProjectionBuffer CreateProjectionBuffer(IProjectionEditResolver projectionEditResolver, IContentType contentType, IList<ITrackingSpan> sourceSpans)
         {
-            return Track(new ProjectionBuffer(contentType ?? ContentTypeRegistry.UnknownContentType, projectionEditResolver, sourceSpans));
+            return _tracker.Made(new ProjectionBuffer(contentType ?? ContentTypeRegistry.UnknownContentType, projectionEditResolver, sourceSpans));
         }
 
         public IProjectionBuffer CreateProjectionBuffer(IProjectionEditResolver projectionEditResolver, IList<ITrackingSpan> sourceSpans)
@@ -199,7 +199,7 @@ namespace Microsoft.VisualStudio.Text.Implementation
 
         public void TagBuffer(ITextBuffer buffer, string tag)
         {
-            _tags[buffer] = tag;
+            _tracker.Tag(buffer, tag);
         }
 
         /// <summary>
@@ -207,22 +207,7 @@ namespace Microsoft.VisualStudio.Text.Implementation
         /// </summary>
         public int ReportLiveBuffers(TextWriter writer)
         {
-            foreach (ITextBuffer buffer in _liveBuffers)
-            {
-                string tag;
-                _tags.TryGetValue(buffer, out tag);
-                writer.WriteLine("{0} buffer of {1} characters{2}", buffer.ContentType.TypeName, buffer.CurrentSnapshot.Length, tag == null ? string.Empty : ", tagged " + tag);
-            }
-            return _liveBuffers.Count;
-        }
-
-        private T Track<T>(T buffer) where T : ITextBuffer
-        {
-            if (TrackBuffers)
-            {
-                _liveBuffers.Add(buffer);
-            }
-            return buffer;
+            return _tracker.Report(writer);
         }
     }
 

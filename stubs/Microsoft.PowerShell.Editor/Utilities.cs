@@ -4,6 +4,7 @@
  */
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using Microsoft.VisualStudio.AssetSystem;
 
@@ -94,6 +95,48 @@ namespace Microsoft.VisualStudio.Utilities
 
 namespace Microsoft.VisualStudio.Utilities.Implementation
 {
+    /// <summary>
+    /// What the buffer and editor trackers share: the objects made while tracking was on, the tags
+    /// given to them, and a report of them, a line each.
+    /// </summary>
+    internal sealed class LiveObjectTracker<T>
+    {
+        private readonly List<T> _live = new List<T>();
+        private readonly Dictionary<T, string> _tags = new Dictionary<T, string>();
+        private readonly Func<T, string> _describe;
+
+        public LiveObjectTracker(Func<T, string> describe)
+        {
+            _describe = describe;
+        }
+
+        public bool Tracking { get; set; }
+
+        public TMade Made<TMade>(TMade made) where TMade : T
+        {
+            if (Tracking)
+            {
+                _live.Add(made);
+            }
+            return made;
+        }
+
+        public void Tag(T live, string tag)
+        {
+            _tags[live] = tag;
+        }
+
+        public int Report(TextWriter writer)
+        {
+            foreach (T live in _live)
+            {
+                string tag;
+                writer.WriteLine(_tags.TryGetValue(live, out tag) ? _describe(live) + ", tagged " + tag : _describe(live));
+            }
+            return _live.Count;
+        }
+    }
+
     public sealed class ContentType : IContentType
     {
         public ContentType(string typeName, string displayName, IEnumerable<IContentType> baseTypes)
