@@ -10,6 +10,7 @@ using Microsoft.VisualStudio.Text.Adornments.TextMarker.Implementation;
 using Microsoft.VisualStudio.Text.AdornmentSystem;
 using Microsoft.VisualStudio.Text.AdornmentSystem.Implementation;
 using Microsoft.VisualStudio.Text.Editor;
+using Microsoft.VisualStudio.Text.Editor.Implementation;
 using Microsoft.VisualStudio.UI.Text.AdornmentLibrary.Squiggles;
 using Microsoft.VisualStudio.UI.Text.AdornmentLibrary.Squiggles.Implementation;
 using Xunit;
@@ -49,7 +50,7 @@ namespace Bindings.Tests
             AggregateAdornmentProvider textProvider = Assert.IsType<AggregateAdornmentProvider>(cache.GetAdornmentProvider(View("text"), null));
 
             Assert.Equal(new[] { typeof(PowerShellSE.BraceMarkerProvider), typeof(SquiggleProvider), typeof(TextMarkerProvider) }, scriptProvider.Providers.Select(provider => provider.GetType()));
-            Assert.All(scriptProvider.Providers, provider => Assert.Same(script, provider.TextView));
+            Assert.All(scriptProvider.Providers, provider => Assert.Same(script, ((TextViewPart)provider).TextView));
             Assert.Equal(new[] { typeof(SquiggleProvider), typeof(TextMarkerProvider) }, textProvider.Providers.Select(provider => provider.GetType()));
             Assert.Same(scriptProvider, cache.GetAdornmentProvider(script, null));
         }
@@ -58,10 +59,10 @@ namespace Bindings.Tests
         public void SurfacesComeFromTheFactoryForTheirAdornmentType()
         {
             IAdornmentSurfaceSelector selector = Service<IAdornmentSurfaceSelector>();
-            IWpfTextViewHost host = Service<ITextEditorFactory>().CreateTextViewHost(View("PowerShell"));
+            WpfTextViewHost host = Assert.IsType<WpfTextViewHost>(Service<ITextEditorFactory>().CreateTextViewHost(View("PowerShell")));
 
             AdornmentSurface surface = Assert.IsType<AdornmentSurface>(selector.CreateAdornmentSurface(host.TextView, typeof(PowerShellSE.BraceMarkerAdornment)));
-            IAdornmentSurfaceManager manager = Service<IAdornmentSurfaceManagerFactory>().CreateAdornmentSurfaceManager((IAdornmentSurfaceHost)host);
+            AdornmentSurfaceManager manager = Assert.IsType<AdornmentSurfaceManager>(Service<IAdornmentSurfaceManagerFactory>().CreateAdornmentSurfaceManager(host));
             IAdornmentSurfaceSpaceManagerMap spaces = Service<IAdornmentSurfaceSpaceManagerMap>();
 
             Assert.Same(host.TextView, surface.TextView);
@@ -70,7 +71,7 @@ namespace Bindings.Tests
             Assert.Equal(typeof(SquiggleAdornment), ((AdornmentSurface)manager.GetAdornmentSurface(typeof(SquiggleAdornment))).AdornmentType);
             Assert.Same(manager.GetAdornmentSurface(typeof(SquiggleAdornment)), manager.GetAdornmentSurface(typeof(SquiggleAdornment)));
             Assert.Same(spaces.CreateAdornmentSurfaceSpaceManager(host.TextView), spaces.CreateAdornmentSurfaceSpaceManager(host.TextView));
-            Assert.Same(host.TextView, spaces.CreateAdornmentSurfaceSpaceManager(host.TextView).TextView);
+            Assert.Same(host.TextView, ((AggregateAdornmentSurface)spaces.CreateAdornmentSurfaceSpaceManager(host.TextView)).TextView);
         }
 
         [Fact]
@@ -85,13 +86,13 @@ namespace Bindings.Tests
 
             Assert.IsType<PowerShellSE.BraceMarkerProvider>(braceMarkers.GetBraceMarkerProvider(view));
             Assert.Same(braceMarkers.GetBraceMarkerProvider(view), braceMarkers.GetBraceMarkerProvider(view));
-            Assert.Same(other, braceMarkers.GetBraceMarkerProvider(other).TextView);
+            Assert.Same(other, ((TextViewPart)braceMarkers.GetBraceMarkerProvider(other)).TextView);
             Assert.Same(squiggles.GetSquiggleProvider(view), squiggles.GetSquiggleProvider(view));
             Assert.Same(toolTips.GetToolTipProvider(view), ((SquiggleProvider)squiggles.GetSquiggleProvider(view)).ToolTipProvider);
-            Assert.Same(other, squiggles.GetSquiggleProvider(other).TextView);
+            Assert.Same(other, ((TextViewPart)squiggles.GetSquiggleProvider(other)).TextView);
             Assert.Same(textMarkers.GetTextMarkerProvider(view), textMarkers.GetTextMarkerProvider(view));
-            Assert.Same(other, textMarkers.GetTextMarkerProvider(other).TextView);
-            Assert.Same(other, toolTips.GetToolTipProvider(other).TextView);
+            Assert.Same(other, ((TextViewPart)textMarkers.GetTextMarkerProvider(other)).TextView);
+            Assert.Same(other, ((TextViewPart)toolTips.GetToolTipProvider(other)).TextView);
         }
     }
 }

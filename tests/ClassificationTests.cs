@@ -38,10 +38,10 @@ namespace Bindings.Tests
             IClassificationType text = registry.GetClassificationType("text");
             IClassificationType number = registry.GetClassificationType("Ps1Classifier.Number");
 
-            Assert.Same(text, Assert.Single(registry.GetClassificationType("currentParam").BaseTypes));
-            Assert.Empty(number.BaseTypes);
+            Assert.Same(text, Assert.Single(((ClassificationType)registry.GetClassificationType("currentParam")).BaseTypes));
+            Assert.Empty(((ClassificationType)number).BaseTypes);
             Assert.Null(registry.GetClassificationType("no such type"));
-            Assert.Equal(new[] { text, number }, registry.CreateTransientClassificationType(new[] { text, number }).BaseTypes);
+            Assert.Equal(new[] { text, number }, ((ClassificationType)registry.CreateTransientClassificationType(new[] { text, number })).BaseTypes);
         }
 
         [Fact]

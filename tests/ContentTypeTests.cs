@@ -6,6 +6,7 @@ using System.Linq;
 using Microsoft.VisualStudio.ApplicationModel.Environments;
 using Microsoft.VisualStudio.AssetSystem;
 using Microsoft.VisualStudio.Utilities;
+using Microsoft.VisualStudio.Utilities.Implementation;
 using Xunit;
 
 namespace Bindings.Tests
@@ -31,13 +32,13 @@ namespace Bindings.Tests
         {
             IContentTypeRegistry registry = Service<IContentTypeRegistry>();
             IContentType text = registry.AddContentType("text", "TextKey", new string[0]);
-            IContentType script = registry.AddContentType("PowerShell", "PowerShell", new[] { "text" });
+            ContentType script = Assert.IsType<ContentType>(registry.AddContentType("PowerShell", "PowerShell Script", new[] { "text" }));
 
             Assert.Same(script, registry.GetContentType("PowerShell"));
-            Assert.Equal("PowerShell", script.DisplayName);
+            Assert.Equal("PowerShell Script", script.DisplayName);
             Assert.Same(text, Assert.Single(script.BaseTypes));
             Assert.True(script.IsOfType("text"));
-            Assert.Equal(new[] { text, script }, registry.ContentTypes);
+            Assert.Equal(new IContentType[] { text, script }, registry.ContentTypes);
             registry.RemoveContentType("PowerShell");
             Assert.Null(registry.GetContentType("PowerShell"));
             Assert.Equal("UNKNOWN", registry.UnknownContentType.TypeName);

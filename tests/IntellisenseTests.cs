@@ -7,6 +7,7 @@ using Microsoft.VisualStudio.Language.Intellisense;
 using Microsoft.VisualStudio.Language.Intellisense.Implementation;
 using Microsoft.VisualStudio.Text;
 using Microsoft.VisualStudio.Text.Editor;
+using Microsoft.VisualStudio.Text.Editor.Implementation;
 using Xunit;
 
 namespace Bindings.Tests
@@ -75,11 +76,11 @@ namespace Bindings.Tests
 
             Assert.Same(completion.GetBrokerForTextView(view), completion.GetBrokerForTextView(view));
             Assert.NotSame(completion.GetBrokerForTextView(view), completion.GetBrokerForTextView(other));
-            Assert.Same(other, completion.GetBrokerForTextView(other).TextView);
+            Assert.Same(other, ((TextViewPart)completion.GetBrokerForTextView(other)).TextView);
             Assert.Same(signatureHelp.GetBrokerForTextView(view), signatureHelp.GetBrokerForTextView(view));
-            Assert.Same(other, signatureHelp.GetBrokerForTextView(other).TextView);
+            Assert.Same(other, ((TextViewPart)signatureHelp.GetBrokerForTextView(other)).TextView);
             Assert.Same(stacks.GetStackForTextView(view), stacks.GetStackForTextView(view));
-            Assert.Same(other, stacks.GetStackForTextView(other).TextView);
+            Assert.Same(other, ((TextViewPart)stacks.GetStackForTextView(other)).TextView);
         }
     }
 }

@@ -3,6 +3,7 @@
  * history registry.
  */
 using System.Linq;
+using Microsoft.VisualStudio.Logic.Text.BufferUndoManager.Implementation;
 using Microsoft.VisualStudio.Text;
 using Microsoft.VisualStudio.Text.Editor;
 using Microsoft.VisualStudio.Text.Operations;
@@ -91,7 +92,7 @@ namespace Bindings.Tests
             IUndoHistoryRegistry registry = Service<IUndoHistoryRegistry>();
             ITextBuffer buffer = Buffer("PowerShell", "dir");
 
-            ITextBufferUndoManager manager = Service<ITextBufferUndoManagerProvider>().GetTextBufferUndoManager(buffer);
+            TextBufferUndoManager manager = Assert.IsType<TextBufferUndoManager>(Service<ITextBufferUndoManagerProvider>().GetTextBufferUndoManager(buffer));
 
             Assert.Same(buffer, manager.TextBuffer);
             Assert.Same(manager.TextBufferUndoHistory, registry.GetHistory(buffer));

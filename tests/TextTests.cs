@@ -5,8 +5,10 @@ using System.Collections.Generic;
 using System.IO;
 using Microsoft.VisualStudio.Text;
 using Microsoft.VisualStudio.Text.Annotation;
+using Microsoft.VisualStudio.Text.Implementation;
 using Microsoft.VisualStudio.Text.Document;
 using Microsoft.VisualStudio.Text.Projection;
+using Microsoft.VisualStudio.Text.Projection.Implementation;
 using Xunit;
 
 namespace Bindings.Tests
@@ -42,12 +44,12 @@ namespace Bindings.Tests
             documents.TextBufferDocumentCreated += (sender, e) => created.Add(e.TextBufferDocument);
             tracker.TrackBuffers = true;
 
-            ITextBufferDocument document = documents.CreateAndLoadTextBufferDocument(path, ContentType("PowerShell"));
+            TextBufferDocument document = Assert.IsType<TextBufferDocument>(documents.CreateAndLoadTextBufferDocument(path, ContentType("PowerShell")));
             File.Delete(path);
             tracker.TagBuffer(document.TextBuffer, "profile");
             StringWriter report = new StringWriter();
 
-            Assert.Equal(new[] { document }, created);
+            Assert.Equal(new ITextBufferDocument[] { document }, created);
             Assert.Equal(path, document.FilePath);
             Assert.Equal("Get-ChildItem .", document.TextBuffer.CurrentSnapshot.GetText());
             Assert.Same(ContentType("PowerShell"), document.TextBuffer.ContentType);
@@ -70,7 +72,7 @@ namespace Bindings.Tests
             Assert.Equal("one\ntwo", read.CurrentSnapshot.GetText());
             Assert.Equal("one\ntwo!", projection.CurrentSnapshot.GetText());
             Assert.Equal(3, tracker.ReportLiveBuffers(TextWriter.Null));
-            Assert.Same(projection, Service<IBufferGraphFactory>().CreateBufferGraph(projection).TopBuffer);
+            Assert.Same(projection, ((BufferGraph)Service<IBufferGraphFactory>().CreateBufferGraph(projection)).TopBuffer);
         }
 
         [Fact]
@@ -81,11 +83,11 @@ namespace Bindings.Tests
             List<ITextBufferDocument> disposed = new List<ITextBufferDocument>();
             documents.TextBufferDocumentDisposed += (sender, e) => disposed.Add(e.TextBufferDocument);
 
-            ITextBufferDocument document = documents.CreateTextBufferDocument(buffer, "new.ps1");
+            TextBufferDocument document = Assert.IsType<TextBufferDocument>(documents.CreateTextBufferDocument(buffer, "new.ps1"));
             document.Dispose();
 
             Assert.Same(buffer, document.TextBuffer);
-            Assert.Equal(new[] { document }, disposed);
+            Assert.Equal(new ITextBufferDocument[] { document }, disposed);
             Assert.Empty(Extensions<IContentSpecificTextDocumentModelFactoryExtension>());
             Assert.Null(Service<ITextDocumentModelFactory>());
             Assert.Null(Service<IAnnotationSetFactory>());

@@ -34,8 +34,8 @@ namespace Bindings.Tests
             Assert.Equal("UNKNOWN", plain.TextBuffer.ContentType.TypeName);
             Assert.Equal(2, tracker.ReportLiveEditors(report));
             Assert.StartsWith("view of a PowerShell buffer, tagged script", report.ToString());
-            Assert.Same(view, factory.CreateTextViewHost(view).TextView);
-            Assert.Same(buffer, factory.CreateTextViewHost(buffer, null, true).TextView.TextBuffer);
+            Assert.Same(view, ((WpfTextViewHost)factory.CreateTextViewHost(view)).TextView);
+            Assert.Same(buffer, ((WpfTextViewHost)factory.CreateTextViewHost(buffer, null, true)).TextView.TextBuffer);
         }
 
         [Fact]
@@ -67,7 +67,7 @@ namespace Bindings.Tests
 
             FormattedTextSource source = Assert.IsType<FormattedTextSource>(Service<IFormattedTextSourceFactory>().Create(snapshot, 4, 0, 80, 8, null, null));
 
-            Assert.Same(view, Service<IScrollMapFactory>().Create(view).TextView);
+            Assert.Same(view, ((ScrollMap)Service<IScrollMapFactory>().Create(view)).TextView);
             Assert.Same(snapshot, source.TopTextSnapshot);
             Assert.Equal(new double[] { 4, 0, 80, 8 }, new[] { source.TabSize, source.BaseIndent, source.WordWrapWidth, source.MaxAutoIndent });
         }

@@ -22,12 +22,10 @@ namespace Microsoft.VisualStudio.Text.AdornmentSystem
 {
     public interface IAdornmentProvider
     {
-        ITextView TextView { get; }
     }
 
     public interface IAdornmentSurface
     {
-        ITextView TextView { get; }
     }
 
     public interface IAggregateAdornmentSurface : IAdornmentSurface
@@ -41,7 +39,6 @@ namespace Microsoft.VisualStudio.Text.AdornmentSystem
 
     public interface IAdornmentSurfaceManager
     {
-        IAdornmentSurface GetAdornmentSurface(Type adornmentType);
     }
 
     public delegate IAdornmentProvider AdornmentProviderFactory(IWpfTextView textView, IEnvironment context);
@@ -187,7 +184,6 @@ namespace Microsoft.VisualStudio.Text.Adornments
 {
     public interface IToolTipProvider
     {
-        ITextView TextView { get; }
     }
 
     public interface IToolTipProviderFactory
@@ -197,7 +193,6 @@ namespace Microsoft.VisualStudio.Text.Adornments
 
     public interface ITextMarkerProvider
     {
-        ITextView TextView { get; }
     }
 
     public interface ITextMarkerAdornmentProviderFactory
@@ -207,7 +202,6 @@ namespace Microsoft.VisualStudio.Text.Adornments
 
     public interface IBraceMarkerProvider
     {
-        ITextView TextView { get; }
     }
 
     public interface IBraceMarkerProviderFactory
@@ -289,7 +283,6 @@ namespace Microsoft.VisualStudio.UI.Text.AdornmentLibrary.Squiggles
 {
     public interface ISquiggleProvider
     {
-        ITextView TextView { get; }
     }
 
     public interface ISquiggleProviderFactory

@@ -18,8 +18,6 @@ namespace Microsoft.VisualStudio.Text.Classification
     public interface IClassificationType
     {
         string Classification { get; }
-
-        IEnumerable<IClassificationType> BaseTypes { get; }
     }
 
     public interface IClassificationTypeDefinition
@@ -95,7 +93,6 @@ namespace Microsoft.VisualStudio.Text.Classification
 
     public interface IClassifier
     {
-        ITextBuffer TextBuffer { get; }
     }
 
     public delegate IClassifier ClassifierProvider(ITextBuffer textBuffer, IEnvironment context);

@@ -29,7 +29,6 @@ namespace Microsoft.VisualStudio.Text.Editor
 
     public interface IWpfTextViewHost
     {
-        IWpfTextView TextView { get; }
     }
 
     public interface ITextEditorFactory
@@ -56,7 +55,6 @@ namespace Microsoft.VisualStudio.Text.Editor
 
     public interface IScrollMap
     {
-        ITextView TextView { get; }
     }
 
     public interface IScrollMapFactory
@@ -66,7 +64,6 @@ namespace Microsoft.VisualStudio.Text.Editor
 
     public interface IFormattedTextSource
     {
-        ITextSnapshot TopTextSnapshot { get; }
     }
 
     public interface IFormattedTextSourceFactory

@@ -18,27 +18,22 @@ namespace Microsoft.VisualStudio.Language.Intellisense
 {
     public interface IIntellisenseSession
     {
-        ITextView TextView { get; }
     }
 
     public interface ICompletionProvider
     {
-        ITextBuffer TextBuffer { get; }
     }
 
     public interface ISignatureHelpProvider
     {
-        ITextBuffer TextBuffer { get; }
     }
 
     public interface IIntellisenseController
     {
-        ITextView TextView { get; }
     }
 
     public interface IIntellisensePresenter
     {
-        IIntellisenseSession Session { get; }
     }
 
     /// <summary>
@@ -56,17 +51,14 @@ namespace Microsoft.VisualStudio.Language.Intellisense
 
     public interface ICompletionBroker
     {
-        ITextView TextView { get; }
     }
 
     public interface ISignatureHelpBroker
     {
-        ITextView TextView { get; }
     }
 
     public interface IIntellisenseSessionStack
     {
-        ITextView TextView { get; }
     }
 
     public interface ISignatureRanker

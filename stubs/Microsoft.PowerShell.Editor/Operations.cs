@@ -20,7 +20,6 @@ namespace Microsoft.VisualStudio.Text.Operations
 {
     public interface ITextStructureNavigator
     {
-        ITextBuffer TextBuffer { get; }
     }
 
     public delegate ITextStructureNavigator TextStructureNavigatorCacheFactory(ITextBuffer textBuffer, IEnvironment context);
@@ -62,7 +61,6 @@ namespace Microsoft.VisualStudio.Text.Operations
 
     public interface IEditorOperations
     {
-        ITextView TextView { get; }
     }
 
     public interface IEditorOperationsProvider
@@ -72,9 +70,6 @@ namespace Microsoft.VisualStudio.Text.Operations
 
     public interface ITextBufferUndoManager
     {
-        ITextBuffer TextBuffer { get; }
-
-        UndoHistory TextBufferUndoHistory { get; }
     }
 
     public interface ITextBufferUndoManagerProvider

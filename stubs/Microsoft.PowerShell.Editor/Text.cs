@@ -27,8 +27,6 @@ namespace Microsoft.VisualStudio.Text
 
     public interface ITextSnapshot
     {
-        ITextBuffer TextBuffer { get; }
-
         int Length { get; }
 
         string GetText();
@@ -82,11 +80,8 @@ namespace Microsoft.VisualStudio.Text
         int ReportLiveBuffers(TextWriter writer);
     }
 
-    public interface ITextBufferDocument : IDisposable
+    public interface ITextBufferDocument
     {
-        ITextBuffer TextBuffer { get; }
-
-        string FilePath { get; }
     }
 
     public class TextBufferDocumentEventArgs : EventArgs
@@ -240,7 +235,7 @@ namespace Microsoft.VisualStudio.Text.Implementation
         }
     }
 
-    public sealed class TextBufferDocument : ITextBufferDocument
+    public sealed class TextBufferDocument : ITextBufferDocument, IDisposable
     {
         private readonly TextBufferDocumentFactory _factory;
 
@@ -270,7 +265,6 @@ namespace Microsoft.VisualStudio.Text.Projection
 
     public interface IProjectionBuffer : ITextBuffer
     {
-        IList<ITrackingSpan> SourceSpans { get; }
     }
 
     public interface IProjectionBufferFactory
@@ -282,7 +276,6 @@ namespace Microsoft.VisualStudio.Text.Projection
 
     public interface IBufferGraph
     {
-        ITextBuffer TopBuffer { get; }
     }
 
     public interface IBufferGraphFactory

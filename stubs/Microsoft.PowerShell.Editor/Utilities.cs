@@ -14,10 +14,6 @@ namespace Microsoft.VisualStudio.Utilities
     {
         string TypeName { get; }
 
-        string DisplayName { get; }
-
-        IEnumerable<IContentType> BaseTypes { get; }
-
         /// <summary>
         /// True when this type or one of its base types, at any depth, has the given name.
         /// </summary>
@@ -232,8 +228,6 @@ namespace Microsoft.VisualStudio.ApplicationModel.Environments
     public interface IVariableDescription
     {
         string Name { get; }
-
-        TypeIdentifier Type { get; }
     }
 
     public class VariableDescription : IVariableDescription
