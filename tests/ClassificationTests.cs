@@ -2,7 +2,6 @@
  * Job 2: classification type, format and classifier provider descriptions, the type registry, the
  * format map and the classifier aggregator.
  */
-using System;
 using System.Linq;
 using Microsoft.VisualStudio.Language.Intellisense.Implementation;
 using Microsoft.VisualStudio.Text;

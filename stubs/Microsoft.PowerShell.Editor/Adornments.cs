@@ -15,7 +15,6 @@ using Microsoft.VisualStudio.Text.AdornmentSystem;
 using Microsoft.VisualStudio.Text.AdornmentSystem.Implementation;
 using Microsoft.VisualStudio.Text.Editor;
 using Microsoft.VisualStudio.Text.Editor.Implementation;
-using Microsoft.VisualStudio.UI.Text.AdornmentLibrary.Squiggles;
 using Microsoft.VisualStudio.Utilities;
 
 namespace Microsoft.VisualStudio.Text.AdornmentSystem

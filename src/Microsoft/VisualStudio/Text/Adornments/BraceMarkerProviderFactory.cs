@@ -3,7 +3,6 @@
  * production site's Instance property returns, reading that property on every call.
  */
 using Microsoft.VisualStudio.AssetSystem.CompositionModel.Runtime;
-using Microsoft.VisualStudio.Text.Adornments;
 
 namespace Microsoft.VisualStudio.Text.Adornments
 {
