@@ -11,6 +11,7 @@ using System.Linq;
 using Microsoft.VisualStudio.ApplicationModel.Environments;
 using Microsoft.VisualStudio.AssetSystem;
 using Microsoft.VisualStudio.Text.Editor;
+using Microsoft.VisualStudio.Text.Implementation;
 using Microsoft.VisualStudio.Utilities;
 
 namespace Microsoft.VisualStudio.Text.Classification
@@ -280,15 +281,12 @@ namespace Microsoft.VisualStudio.Text.Classification.Implementation
     /// <summary>
     /// One classifier over the classifiers that the providers for a buffer's content type make.
     /// </summary>
-    public sealed class AggregateClassifier : IClassifier
+    public sealed class AggregateClassifier : TextBufferPart, IClassifier
     {
-        public AggregateClassifier(ITextBuffer textBuffer, IList<IClassifier> classifiers)
+        public AggregateClassifier(ITextBuffer textBuffer, IList<IClassifier> classifiers) : base(textBuffer)
         {
-            TextBuffer = textBuffer;
             Classifiers = classifiers;
         }
-
-        public ITextBuffer TextBuffer { get; }
 
         public IList<IClassifier> Classifiers { get; }
     }

@@ -11,6 +11,7 @@ using Microsoft.VisualStudio.ApplicationModel.Environments;
 using Microsoft.VisualStudio.AssetSystem;
 using Microsoft.VisualStudio.Text.AdornmentSystem;
 using Microsoft.VisualStudio.Text.Classification;
+using Microsoft.VisualStudio.Text.Implementation;
 using Microsoft.VisualStudio.Text.Operations;
 using Microsoft.VisualStudio.UI.Undo;
 using Microsoft.VisualStudio.Utilities;
@@ -154,14 +155,11 @@ namespace Microsoft.VisualStudio.Text.Editor.Implementation
         public ITextView TextView { get; }
     }
 
-    public sealed class WpfTextView : IWpfTextView
+    public sealed class WpfTextView : TextBufferPart, IWpfTextView
     {
-        public WpfTextView(ITextBuffer textBuffer)
+        public WpfTextView(ITextBuffer textBuffer) : base(textBuffer)
         {
-            TextBuffer = textBuffer;
         }
-
-        public ITextBuffer TextBuffer { get; }
     }
 
     public sealed class WpfTextViewHost : IWpfTextViewHost, IAdornmentSurfaceHost
