@@ -1,6 +1,7 @@
 /*
  * Job 5: text buffers, the buffer tracker, projection buffers, buffer graphs and documents.
  */
+using System;
 using System.Collections.Generic;
 using System.IO;
 using Microsoft.VisualStudio.Text;
@@ -67,11 +68,14 @@ namespace Bindings.Tests
 
             ITextBuffer read = factory.CreateTextBuffer(new StringReader("one\ntwo"), null);
             IProjectionBuffer projection = Service<IProjectionBufferFactory>().CreateProjectionBuffer(null, new ITrackingSpan[] { new WholeBuffer(read), new WholeBuffer(Buffer("text", "!")) });
+            tracker.TagBuffer(read, null);
+            StringWriter report = new StringWriter();
 
             Assert.Same(Service<Microsoft.VisualStudio.Utilities.IContentTypeRegistry>().UnknownContentType, untracked.ContentType);
             Assert.Equal("one\ntwo", read.CurrentSnapshot.GetText());
             Assert.Equal("one\ntwo!", projection.CurrentSnapshot.GetText());
-            Assert.Equal(3, tracker.ReportLiveBuffers(TextWriter.Null));
+            Assert.Equal(3, tracker.ReportLiveBuffers(report));
+            Assert.StartsWith("UNKNOWN buffer of 7 characters" + Environment.NewLine, report.ToString());
             Assert.Same(projection, ((BufferGraph)Service<IBufferGraphFactory>().CreateBufferGraph(projection)).TopBuffer);
         }
 

@@ -127,7 +127,7 @@ namespace Microsoft.VisualStudio.Utilities.Implementation
             foreach (T live in _live)
             {
                 string tag;
-                writer.WriteLine(_tags.TryGetValue(live, out tag) ? _describe(live) + ", tagged " + tag : _describe(live));
+                writer.WriteLine(_tags.TryGetValue(live, out tag) && tag != null ? _describe(live) + ", tagged " + tag : _describe(live));
             }
             return _live.Count;
         }
