@@ -1,8 +1,9 @@
 /*
  * Loads the two assemblies whose parts the bindings describe: the script editor application
  * (PowerShell_SE) and the editor platform (Microsoft.PowerShell.Editor). Each loader is also held,
- * wrapped in the runtime's AssemblyActivator delegate, in a static field: ec for the application
- * and ed for the editor. The sites keep the delegate and call it before they produce.
+ * wrapped in the runtime's AssemblyActivator delegate, in a static field: PowerShellSe for the
+ * application and Editor for the editor. The sites keep the delegate and call it before they
+ * produce.
  */
 using System.Reflection;
 
@@ -12,9 +13,9 @@ using System.Reflection;
 /// </summary>
 internal static class AssemblyActivator
 {
-    public static readonly Microsoft.VisualStudio.AssetSystem.CompositionModel.Runtime.AssemblyActivator ec = new Microsoft.VisualStudio.AssetSystem.CompositionModel.Runtime.AssemblyActivator(GetPowerShellSeAssembly);
+    public static readonly Microsoft.VisualStudio.AssetSystem.CompositionModel.Runtime.AssemblyActivator PowerShellSe = new Microsoft.VisualStudio.AssetSystem.CompositionModel.Runtime.AssemblyActivator(GetPowerShellSeAssembly);
 
-    public static readonly Microsoft.VisualStudio.AssetSystem.CompositionModel.Runtime.AssemblyActivator ed = new Microsoft.VisualStudio.AssetSystem.CompositionModel.Runtime.AssemblyActivator(GetEditorAssembly);
+    public static readonly Microsoft.VisualStudio.AssetSystem.CompositionModel.Runtime.AssemblyActivator Editor = new Microsoft.VisualStudio.AssetSystem.CompositionModel.Runtime.AssemblyActivator(GetEditorAssembly);
 
     /// <summary>
     /// Loads the application by its simple name, so the runtime's probing decides which file that is.

@@ -64,8 +64,9 @@ internal static partial class ExtensionActivator {
     /// fixed provider and level. No check is made for duplicate IDs across calls.
     /// </summary>
     private static Microsoft.VisualStudio.Diagnostics.Monitoring.EtwEventDescriptionExtensionProduction CreateEditorEvent(Microsoft.VisualStudio.AssetSystem.CompositionModel.Runtime.IProductionSiteFactory siteFactory, string eventId, string eventName) {
-        // Passes AssemblyActivator.ed, the same value the provider, icon and controller sites use.
-        Microsoft.VisualStudio.Diagnostics.Monitoring.EtwEventDescriptionExtensionProduction production = new Microsoft.VisualStudio.Diagnostics.Monitoring.EtwEventDescriptionExtensionProduction(siteFactory.CreateDataProductionSite(new Microsoft.VisualStudio.AssetSystem.CompositionModel.Runtime.AssemblyActivator(AssemblyActivator.ed), EditorTraceTypeName));
+        // Passes AssemblyActivator.Editor, the same value the provider, icon and controller sites
+        // use.
+        Microsoft.VisualStudio.Diagnostics.Monitoring.EtwEventDescriptionExtensionProduction production = new Microsoft.VisualStudio.Diagnostics.Monitoring.EtwEventDescriptionExtensionProduction(siteFactory.CreateDataProductionSite(new Microsoft.VisualStudio.AssetSystem.CompositionModel.Runtime.AssemblyActivator(AssemblyActivator.Editor), EditorTraceTypeName));
         production.EventId = eventId;
         // This shared value is what lets tracing group each event under the provider registered by
         // GetTextEditorTraceProviders.
@@ -82,7 +83,7 @@ internal static partial class ExtensionActivator {
     /// those written on each event by CreateEditorEvent.
     /// </summary>
     public static Microsoft.VisualStudio.Diagnostics.Monitoring.IEtwTraceProviderDescriptionExtension[] GetTextEditorTraceProviders(Microsoft.VisualStudio.AssetSystem.CompositionModel.Runtime.IProductionSiteFactory siteFactory) {
-        Microsoft.VisualStudio.Diagnostics.Monitoring.EtwTraceProviderDescriptionExtensionProduction provider = new Microsoft.VisualStudio.Diagnostics.Monitoring.EtwTraceProviderDescriptionExtensionProduction(siteFactory.CreateDataProductionSite(new Microsoft.VisualStudio.AssetSystem.CompositionModel.Runtime.AssemblyActivator(AssemblyActivator.ed), EditorTraceTypeName));
+        Microsoft.VisualStudio.Diagnostics.Monitoring.EtwTraceProviderDescriptionExtensionProduction provider = new Microsoft.VisualStudio.Diagnostics.Monitoring.EtwTraceProviderDescriptionExtensionProduction(siteFactory.CreateDataProductionSite(new Microsoft.VisualStudio.AssetSystem.CompositionModel.Runtime.AssemblyActivator(AssemblyActivator.Editor), EditorTraceTypeName));
         provider.TraceProviderId = EditorTraceProviderId;
         provider.TraceProviderName = "VisualStudio Text Editor";
         return new Microsoft.VisualStudio.Diagnostics.Monitoring.IEtwTraceProviderDescriptionExtension[] { provider };
@@ -105,10 +106,10 @@ internal static partial class ExtensionActivator {
     /// <summary>
     /// The two activator arguments are delegate types, so callers can pass method groups such as
     /// InstanceActivator.CreateXmlCompletionProviderFactory, which convert implicitly. Unlike the
-    /// other helpers, this site is built from AssemblyActivator.ec.
+    /// other helpers, this site is built from AssemblyActivator.PowerShellSe.
     /// </summary>
     private static Microsoft.VisualStudio.Language.Intellisense.CompletionProviderFactoryExtensionProduction CreateCompletionProviderFactory(Microsoft.VisualStudio.AssetSystem.CompositionModel.Runtime.IProductionSiteFactory siteFactory, Microsoft.VisualStudio.AssetSystem.CompositionModel.Runtime.InstanceActivator instanceActivator, Microsoft.VisualStudio.AssetSystem.CompositionModel.Runtime.ProductionActivator<Microsoft.VisualStudio.Language.Intellisense.CompletionProviderFactory> productionActivator, string typeName, string contentType) {
-        Microsoft.VisualStudio.Language.Intellisense.CompletionProviderFactoryExtensionProduction production = new Microsoft.VisualStudio.Language.Intellisense.CompletionProviderFactoryExtensionProduction(siteFactory.CreateProductionSite<Microsoft.VisualStudio.Language.Intellisense.CompletionProviderFactory>(new Microsoft.VisualStudio.AssetSystem.CompositionModel.Runtime.AssemblyActivator(AssemblyActivator.ec), instanceActivator, productionActivator, typeName));
+        Microsoft.VisualStudio.Language.Intellisense.CompletionProviderFactoryExtensionProduction production = new Microsoft.VisualStudio.Language.Intellisense.CompletionProviderFactoryExtensionProduction(siteFactory.CreateProductionSite<Microsoft.VisualStudio.Language.Intellisense.CompletionProviderFactory>(new Microsoft.VisualStudio.AssetSystem.CompositionModel.Runtime.AssemblyActivator(AssemblyActivator.PowerShellSe), instanceActivator, productionActivator, typeName));
         // Each factory gets exactly one content type, so the "Ps1Xml" call above yields a
         // description whose ContentTypes is the single-element array { "Ps1Xml" }.
         production.ContentTypes = new string[] { contentType };
@@ -121,7 +122,7 @@ internal static partial class ExtensionActivator {
     /// relying on method-group conversion.
     /// </summary>
     public static Microsoft.VisualStudio.Language.Intellisense.IIconDescriptionFromObjectExtension[] GetIconDescriptionExtensions(Microsoft.VisualStudio.AssetSystem.CompositionModel.Runtime.IProductionSiteFactory siteFactory) {
-        Microsoft.VisualStudio.Language.Intellisense.IconDescriptionFromObjectExtensionProduction production = new Microsoft.VisualStudio.Language.Intellisense.IconDescriptionFromObjectExtensionProduction(siteFactory.CreateProductionSite<Microsoft.VisualStudio.Language.Intellisense.IconDescriptionFromObject>(new Microsoft.VisualStudio.AssetSystem.CompositionModel.Runtime.AssemblyActivator(AssemblyActivator.ed), new Microsoft.VisualStudio.AssetSystem.CompositionModel.Runtime.InstanceActivator(InstanceActivator.CreateIntellisenseConnector), new Microsoft.VisualStudio.AssetSystem.CompositionModel.Runtime.ProductionActivator<Microsoft.VisualStudio.Language.Intellisense.IconDescriptionFromObject>(ProductionActivator.GetIconDescriptionFromObject), ConnectorTypeName));
+        Microsoft.VisualStudio.Language.Intellisense.IconDescriptionFromObjectExtensionProduction production = new Microsoft.VisualStudio.Language.Intellisense.IconDescriptionFromObjectExtensionProduction(siteFactory.CreateProductionSite<Microsoft.VisualStudio.Language.Intellisense.IconDescriptionFromObject>(new Microsoft.VisualStudio.AssetSystem.CompositionModel.Runtime.AssemblyActivator(AssemblyActivator.Editor), new Microsoft.VisualStudio.AssetSystem.CompositionModel.Runtime.InstanceActivator(InstanceActivator.CreateIntellisenseConnector), new Microsoft.VisualStudio.AssetSystem.CompositionModel.Runtime.ProductionActivator<Microsoft.VisualStudio.Language.Intellisense.IconDescriptionFromObject>(ProductionActivator.GetIconDescriptionFromObject), ConnectorTypeName));
         return new Microsoft.VisualStudio.Language.Intellisense.IIconDescriptionFromObjectExtension[] { production };
     }
 
@@ -142,7 +143,7 @@ internal static partial class ExtensionActivator {
     /// lookup. Only the production activator comes from the caller.
     /// </summary>
     private static Microsoft.VisualStudio.Language.Intellisense.IntellisenseControllerFactoryExtensionProduction CreateIntellisenseControllerFactory(Microsoft.VisualStudio.AssetSystem.CompositionModel.Runtime.IProductionSiteFactory siteFactory, Microsoft.VisualStudio.AssetSystem.CompositionModel.Runtime.ProductionActivator<Microsoft.VisualStudio.Language.Intellisense.IntellisenseControllerFactory> productionActivator) {
-        Microsoft.VisualStudio.Language.Intellisense.IntellisenseControllerFactoryExtensionProduction production = new Microsoft.VisualStudio.Language.Intellisense.IntellisenseControllerFactoryExtensionProduction(siteFactory.CreateProductionSite<Microsoft.VisualStudio.Language.Intellisense.IntellisenseControllerFactory>(new Microsoft.VisualStudio.AssetSystem.CompositionModel.Runtime.AssemblyActivator(AssemblyActivator.ed), new Microsoft.VisualStudio.AssetSystem.CompositionModel.Runtime.InstanceActivator(InstanceActivator.CreateIntellisenseConnector), productionActivator, ConnectorTypeName));
+        Microsoft.VisualStudio.Language.Intellisense.IntellisenseControllerFactoryExtensionProduction production = new Microsoft.VisualStudio.Language.Intellisense.IntellisenseControllerFactoryExtensionProduction(siteFactory.CreateProductionSite<Microsoft.VisualStudio.Language.Intellisense.IntellisenseControllerFactory>(new Microsoft.VisualStudio.AssetSystem.CompositionModel.Runtime.AssemblyActivator(AssemblyActivator.Editor), new Microsoft.VisualStudio.AssetSystem.CompositionModel.Runtime.InstanceActivator(InstanceActivator.CreateIntellisenseConnector), productionActivator, ConnectorTypeName));
         // Both controllers are bound to the "text" content type, unlike the completion factories
         // above, which each name one specific type.
         production.ContentTypes = new string[] { "text" };
