@@ -44,7 +44,7 @@ using RuntimeInstanceActivator = Microsoft.VisualStudio.AssetSystem.CompositionM
 /// alias, so the provider class of the same name is always written out as
 /// PowerShellSE.ClassifierProvider.
 /// </summary>
-internal static class ProductionActivator : object {
+internal static class ProductionActivator {
     
     /// <summary>
     /// The object built by CreateBraceMarkerAdornmentFactory must implement
@@ -543,35 +543,35 @@ internal static class ProductionActivator : object {
     /// their creation method: mark margin, line number margin, horizontal scrollbar, vertical
     /// scrollbar and spacer. Each result is cast directly with no reflection.
     /// </summary>
-    public static WpfTextViewMarginFactory GetWpfTextViewMarginFactory(IAssetProvider assetProvider, IInstanceManager instanceManager) {
+    public static WpfTextViewMarginFactory GetMarkMarginFactory(IAssetProvider assetProvider, IInstanceManager instanceManager) {
         return ((WpfTextViewMarginFactory)(instanceManager.GetInstance(new RuntimeInstanceActivator(InstanceActivator.CreateMarkMarginFactory))));
     }
     
     /// <summary>
     /// Returns the line number margin factory from CreateWpfLineNumberMarginFactory.
     /// </summary>
-    public static WpfTextViewMarginFactory GetSecondWpfTextViewMarginFactory(IAssetProvider assetProvider, IInstanceManager instanceManager) {
+    public static WpfTextViewMarginFactory GetWpfLineNumberMarginFactory(IAssetProvider assetProvider, IInstanceManager instanceManager) {
         return ((WpfTextViewMarginFactory)(instanceManager.GetInstance(new RuntimeInstanceActivator(InstanceActivator.CreateWpfLineNumberMarginFactory))));
     }
     
     /// <summary>
     /// Returns the horizontal scrollbar factory from CreateDefaultHorizontalScrollbarFactory.
     /// </summary>
-    public static WpfTextViewMarginFactory GetThirdWpfTextViewMarginFactory(IAssetProvider assetProvider, IInstanceManager instanceManager) {
+    public static WpfTextViewMarginFactory GetDefaultHorizontalScrollbarFactory(IAssetProvider assetProvider, IInstanceManager instanceManager) {
         return ((WpfTextViewMarginFactory)(instanceManager.GetInstance(new RuntimeInstanceActivator(InstanceActivator.CreateDefaultHorizontalScrollbarFactory))));
     }
     
     /// <summary>
     /// Returns the vertical scrollbar factory from CreateDefaultVerticalScrollbarFactory.
     /// </summary>
-    public static WpfTextViewMarginFactory GetFourthWpfTextViewMarginFactory(IAssetProvider assetProvider, IInstanceManager instanceManager) {
+    public static WpfTextViewMarginFactory GetDefaultVerticalScrollbarFactory(IAssetProvider assetProvider, IInstanceManager instanceManager) {
         return ((WpfTextViewMarginFactory)(instanceManager.GetInstance(new RuntimeInstanceActivator(InstanceActivator.CreateDefaultVerticalScrollbarFactory))));
     }
     
     /// <summary>
     /// Returns the spacer margin factory from CreateSpacerMarginFactory.
     /// </summary>
-    public static WpfTextViewMarginFactory GetFifthWpfTextViewMarginFactory(IAssetProvider assetProvider, IInstanceManager instanceManager) {
+    public static WpfTextViewMarginFactory GetSpacerMarginFactory(IAssetProvider assetProvider, IInstanceManager instanceManager) {
         return ((WpfTextViewMarginFactory)(instanceManager.GetInstance(new RuntimeInstanceActivator(InstanceActivator.CreateSpacerMarginFactory))));
     }
     
@@ -580,7 +580,7 @@ internal static class ProductionActivator : object {
     /// object directly. Editor, Intellisense post, Intellisense pre and default processors each
     /// come from their own creation method.
     /// </summary>
-    public static KeyProcessorFactory GetKeyProcessorFactory(IAssetProvider assetProvider, IInstanceManager instanceManager) {
+    public static KeyProcessorFactory GetEditorKeyProcessorProvider(IAssetProvider assetProvider, IInstanceManager instanceManager) {
         return ((KeyProcessorFactory)(instanceManager.GetInstance(new RuntimeInstanceActivator(InstanceActivator.CreateEditorKeyProcessorProvider))));
     }
     
@@ -588,19 +588,19 @@ internal static class ProductionActivator : object {
     /// The Intellisense post-key processor factory is kept apart from the pre-key one in the next
     /// getter by using a different creation method.
     /// </summary>
-    public static KeyProcessorFactory GetSecondKeyProcessorFactory(IAssetProvider assetProvider, IInstanceManager instanceManager) {
+    public static KeyProcessorFactory GetIntellisensePostKeyProcessorFactory(IAssetProvider assetProvider, IInstanceManager instanceManager) {
         return ((KeyProcessorFactory)(instanceManager.GetInstance(new RuntimeInstanceActivator(InstanceActivator.CreateIntellisensePostKeyProcessorFactory))));
     }
     
-    public static KeyProcessorFactory GetThirdKeyProcessorFactory(IAssetProvider assetProvider, IInstanceManager instanceManager) {
+    public static KeyProcessorFactory GetIntellisensePreKeyProcessorFactory(IAssetProvider assetProvider, IInstanceManager instanceManager) {
         return ((KeyProcessorFactory)(instanceManager.GetInstance(new RuntimeInstanceActivator(InstanceActivator.CreateIntellisensePreKeyProcessorFactory))));
     }
     
     /// <summary>
     /// The default key processor factory comes from CreateDefaultKeyProcessorFactory, separate from
-    /// the editor key processor in GetKeyProcessorFactory.
+    /// the editor key processor in GetEditorKeyProcessorProvider.
     /// </summary>
-    public static KeyProcessorFactory GetFourthKeyProcessorFactory(IAssetProvider assetProvider, IInstanceManager instanceManager) {
+    public static KeyProcessorFactory GetDefaultKeyProcessorFactory(IAssetProvider assetProvider, IInstanceManager instanceManager) {
         return ((KeyProcessorFactory)(instanceManager.GetInstance(new RuntimeInstanceActivator(InstanceActivator.CreateDefaultKeyProcessorFactory))));
     }
     
@@ -608,7 +608,7 @@ internal static class ProductionActivator : object {
     /// Two mouse binding factories, the editor one and the click one, are returned by separate
     /// getters of the same type, each cast directly.
     /// </summary>
-    public static MouseBindingFactory GetMouseBindingFactory(IAssetProvider assetProvider, IInstanceManager instanceManager) {
+    public static MouseBindingFactory GetEditorMouseBindingFactory(IAssetProvider assetProvider, IInstanceManager instanceManager) {
         return ((MouseBindingFactory)(instanceManager.GetInstance(new RuntimeInstanceActivator(InstanceActivator.CreateEditorMouseBindingFactory))));
     }
     
@@ -616,7 +616,7 @@ internal static class ProductionActivator : object {
     /// The click mouse binding factory comes from CreateClickMouseBindingFactory; the cast fails
     /// unless that object is a MouseBindingFactory.
     /// </summary>
-    public static MouseBindingFactory GetSecondMouseBindingFactory(IAssetProvider assetProvider, IInstanceManager instanceManager) {
+    public static MouseBindingFactory GetClickMouseBindingFactory(IAssetProvider assetProvider, IInstanceManager instanceManager) {
         return ((MouseBindingFactory)(instanceManager.GetInstance(new RuntimeInstanceActivator(InstanceActivator.CreateClickMouseBindingFactory))));
     }
 }
