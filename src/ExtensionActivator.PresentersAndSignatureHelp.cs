@@ -19,13 +19,11 @@ internal static partial class ExtensionActivator
     /// </summary>
     public static IIntellisensePresenterFactoryExtension[] GetPresenterExtensions(IProductionSiteFactory siteFactory)
     {
-      IIntellisensePresenterFactoryExtension[] result;
       // The array length must equal the number of initializers, so adding or removing an entry
       // means changing the 6 as well. Only the Name values and production activators tell the
       // first four entries apart, so reusing a Name would give two entries that can't be told
       // apart by name.
-      result = new IIntellisensePresenterFactoryExtension[6] {new IntellisensePresenterFactoryExtensionProduction(siteFactory.CreateProductionSite<IntellisensePresenterFactoryExtension>(new AssetAssemblyActivator(AssemblyActivator.PowerShellSe), new AssetInstanceActivator(InstanceActivator.CreateIntellisensePresenterProvider), new ProductionActivator<IntellisensePresenterFactoryExtension>(ProductionActivator.GetPs1PresenterFactory), "PowerShellSE.IntellisensePresenterProvider")) {Name = "PowerShell"}, new IntellisensePresenterFactoryExtensionProduction(siteFactory.CreateProductionSite<IntellisensePresenterFactoryExtension>(new AssetAssemblyActivator(AssemblyActivator.PowerShellSe), new AssetInstanceActivator(InstanceActivator.CreateIntellisensePresenterProvider), new ProductionActivator<IntellisensePresenterFactoryExtension>(ProductionActivator.GetXmlPresenterFactory), "PowerShellSE.IntellisensePresenterProvider")) {Name = "Xml"}, new IntellisensePresenterFactoryExtensionProduction(siteFactory.CreateProductionSite<IntellisensePresenterFactoryExtension>(new AssetAssemblyActivator(AssemblyActivator.PowerShellSe), new AssetInstanceActivator(InstanceActivator.CreateIntellisensePresenterProvider), new ProductionActivator<IntellisensePresenterFactoryExtension>(ProductionActivator.GetPs1XmlPresenterFactory), "PowerShellSE.IntellisensePresenterProvider")) {Name = "Ps1Xml"}, new IntellisensePresenterFactoryExtensionProduction(siteFactory.CreateProductionSite<IntellisensePresenterFactoryExtension>(new AssetAssemblyActivator(AssemblyActivator.PowerShellSe), new AssetInstanceActivator(InstanceActivator.CreateIntellisensePresenterProvider), new ProductionActivator<IntellisensePresenterFactoryExtension>(ProductionActivator.GetXamlPresenterFactory), "PowerShellSE.IntellisensePresenterProvider")) {Name = "Xaml"}, new IntellisensePresenterFactoryExtensionProduction(siteFactory.CreateProductionSite<IntellisensePresenterFactoryExtension>(new AssetAssemblyActivator(AssemblyActivator.Editor), new AssetInstanceActivator(InstanceActivator.CreateIntellisenseConnector), new ProductionActivator<IntellisensePresenterFactoryExtension>(ProductionActivator.GetDefaultCompletionPresenterFactory), "Microsoft.VisualStudio.Language.Intellisense.Implementation.Connector")) {Name = "Default Completion Presenter"}, new IntellisensePresenterFactoryExtensionProduction(siteFactory.CreateProductionSite<IntellisensePresenterFactoryExtension>(new AssetAssemblyActivator(AssemblyActivator.Editor), new AssetInstanceActivator(InstanceActivator.CreateIntellisenseConnector), new ProductionActivator<IntellisensePresenterFactoryExtension>(ProductionActivator.GetDefaultSignatureHelpPresenterFactory), "Microsoft.VisualStudio.Language.Intellisense.Implementation.Connector")) {Name = "Default Signature Help Presenter"}};
-      return result;
+      return new IIntellisensePresenterFactoryExtension[6] {new IntellisensePresenterFactoryExtensionProduction(siteFactory.CreateProductionSite<IntellisensePresenterFactoryExtension>(new AssetAssemblyActivator(AssemblyActivator.PowerShellSe), new AssetInstanceActivator(InstanceActivator.CreateIntellisensePresenterProvider), new ProductionActivator<IntellisensePresenterFactoryExtension>(ProductionActivator.GetPs1PresenterFactory), "PowerShellSE.IntellisensePresenterProvider")) {Name = "PowerShell"}, new IntellisensePresenterFactoryExtensionProduction(siteFactory.CreateProductionSite<IntellisensePresenterFactoryExtension>(new AssetAssemblyActivator(AssemblyActivator.PowerShellSe), new AssetInstanceActivator(InstanceActivator.CreateIntellisensePresenterProvider), new ProductionActivator<IntellisensePresenterFactoryExtension>(ProductionActivator.GetXmlPresenterFactory), "PowerShellSE.IntellisensePresenterProvider")) {Name = "Xml"}, new IntellisensePresenterFactoryExtensionProduction(siteFactory.CreateProductionSite<IntellisensePresenterFactoryExtension>(new AssetAssemblyActivator(AssemblyActivator.PowerShellSe), new AssetInstanceActivator(InstanceActivator.CreateIntellisensePresenterProvider), new ProductionActivator<IntellisensePresenterFactoryExtension>(ProductionActivator.GetPs1XmlPresenterFactory), "PowerShellSE.IntellisensePresenterProvider")) {Name = "Ps1Xml"}, new IntellisensePresenterFactoryExtensionProduction(siteFactory.CreateProductionSite<IntellisensePresenterFactoryExtension>(new AssetAssemblyActivator(AssemblyActivator.PowerShellSe), new AssetInstanceActivator(InstanceActivator.CreateIntellisensePresenterProvider), new ProductionActivator<IntellisensePresenterFactoryExtension>(ProductionActivator.GetXamlPresenterFactory), "PowerShellSE.IntellisensePresenterProvider")) {Name = "Xaml"}, new IntellisensePresenterFactoryExtensionProduction(siteFactory.CreateProductionSite<IntellisensePresenterFactoryExtension>(new AssetAssemblyActivator(AssemblyActivator.Editor), new AssetInstanceActivator(InstanceActivator.CreateIntellisenseConnector), new ProductionActivator<IntellisensePresenterFactoryExtension>(ProductionActivator.GetDefaultCompletionPresenterFactory), "Microsoft.VisualStudio.Language.Intellisense.Implementation.Connector")) {Name = "Default Completion Presenter"}, new IntellisensePresenterFactoryExtensionProduction(siteFactory.CreateProductionSite<IntellisensePresenterFactoryExtension>(new AssetAssemblyActivator(AssemblyActivator.Editor), new AssetInstanceActivator(InstanceActivator.CreateIntellisenseConnector), new ProductionActivator<IntellisensePresenterFactoryExtension>(ProductionActivator.GetDefaultSignatureHelpPresenterFactory), "Microsoft.VisualStudio.Language.Intellisense.Implementation.Connector")) {Name = "Default Signature Help Presenter"}};
     }
 
     /// <summary>
@@ -34,10 +32,8 @@ internal static partial class ExtensionActivator
     /// </summary>
     public static IStatementCompletionStyleProvider[] GetStatementCompletionStyles(IProductionSiteFactory siteFactory)
     {
-      IStatementCompletionStyleProvider[] result;
       // A new zero-length array is made on each call, so no instance is shared between callers.
-      result = (new IStatementCompletionStyleProvider[0]);
-      return result;
+      return new IStatementCompletionStyleProvider[0];
     }
 
     /// <summary>
@@ -45,9 +41,7 @@ internal static partial class ExtensionActivator
     /// </summary>
     public static ISignatureRankerExtension[] GetSignatureRankers(IProductionSiteFactory siteFactory)
     {
-      ISignatureRankerExtension[] result;
-      result = (new ISignatureRankerExtension[0]);
-      return result;
+      return new ISignatureRankerExtension[0];
     }
 
     /// <summary>
@@ -56,12 +50,10 @@ internal static partial class ExtensionActivator
     /// </summary>
     public static ISignatureHelpProviderFactoryExtension[] GetSignatureHelpProviderFactories(IProductionSiteFactory siteFactory)
     {
-      ISignatureHelpProviderFactoryExtension[] result;
       // Here the production site is typed on SignatureHelpProviderFactory, while the presenter
       // sites above are typed on IntellisensePresenterFactoryExtension. The "+" in the type name
       // is CLR syntax for a nested type, here Ps1CompletionProviderFactory nested in
       // Ps1Completion.
-      result = new ISignatureHelpProviderFactoryExtension[1] {new SignatureHelpProviderFactoryExtensionProduction(siteFactory.CreateProductionSite<SignatureHelpProviderFactory>(new AssetAssemblyActivator(AssemblyActivator.PowerShellSe), new AssetInstanceActivator(InstanceActivator.CreatePs1CompletionProviderFactory), new ProductionActivator<SignatureHelpProviderFactory>(ProductionActivator.GetSignatureHelpProviderFactory), "PowerShellSE.Ps1Completion+Ps1CompletionProviderFactory")) {ContentTypes = new string[] {"PowerShell"}}};
-      return result;
+      return new ISignatureHelpProviderFactoryExtension[1] {new SignatureHelpProviderFactoryExtensionProduction(siteFactory.CreateProductionSite<SignatureHelpProviderFactory>(new AssetAssemblyActivator(AssemblyActivator.PowerShellSe), new AssetInstanceActivator(InstanceActivator.CreatePs1CompletionProviderFactory), new ProductionActivator<SignatureHelpProviderFactory>(ProductionActivator.GetSignatureHelpProviderFactory), "PowerShellSE.Ps1Completion+Ps1CompletionProviderFactory")) {ContentTypes = new string[] {"PowerShell"}}};
     }
 }

@@ -20,11 +20,6 @@ internal static partial class ExtensionActivator {
         // enlarging the array throws IndexOutOfRangeException at its store. Enlarging the array
         // without filling the new slot leaves a null entry in the result.
         global::Microsoft.VisualStudio.Text.Editor.IWpfTextViewMarginFactoryExtension[] extensions = new global::Microsoft.VisualStudio.Text.Editor.IWpfTextViewMarginFactoryExtension[5];
-        // markMarginSlots and each later ...Slots local are the same array object as extensions,
-        // so every store lands in the returned array. The paired index locals are the constants 0
-        // to 4, one per entry, and no two entries share an index.
-        global::Microsoft.VisualStudio.Text.Editor.IWpfTextViewMarginFactoryExtension[] markMarginSlots = extensions;
-        int markMarginIndex = 0;
         // The mark margin is the only margin here whose site is built through
         // GetPowerShellSeAssembly; the other four use GetEditorAssembly.
         global::Microsoft.VisualStudio.Text.Editor.WpfTextViewMarginProduction markMargin = new global::Microsoft.VisualStudio.Text.Editor.WpfTextViewMarginProduction(siteFactory.CreateProductionSite<global::Microsoft.VisualStudio.Text.Editor.WpfTextViewMarginFactory>(new global::Microsoft.VisualStudio.AssetSystem.CompositionModel.Runtime.AssemblyActivator(global::AssemblyActivator.GetPowerShellSeAssembly), new global::Microsoft.VisualStudio.AssetSystem.CompositionModel.Runtime.InstanceActivator(global::InstanceActivator.CreateMarkMarginFactory), new global::Microsoft.VisualStudio.AssetSystem.CompositionModel.Runtime.ProductionActivator<global::Microsoft.VisualStudio.Text.Editor.WpfTextViewMarginFactory>(global::ProductionActivator.GetMarkMarginFactory), "PowerShellSE.MarkMarginFactory"));
@@ -36,9 +31,7 @@ internal static partial class ExtensionActivator {
         // Three margins share the Left placement (mark, line number, spacer), so their Before and
         // After values are what order them among themselves.
         markMargin.MarginPlacement = global::Microsoft.VisualStudio.Text.Editor.MarginPlacement.Left;
-        markMarginSlots[markMarginIndex] = markMargin;
-        global::Microsoft.VisualStudio.Text.Editor.IWpfTextViewMarginFactoryExtension[] lineNumberMarginSlots = extensions;
-        int lineNumberMarginIndex = 1;
+        extensions[0] = markMargin;
         // The ProductionActivator method, the InstanceActivator method and the final string all
         // name the particular factory being created.
         global::Microsoft.VisualStudio.Text.Editor.WpfTextViewMarginProduction lineNumberMargin = new global::Microsoft.VisualStudio.Text.Editor.WpfTextViewMarginProduction(siteFactory.CreateProductionSite<global::Microsoft.VisualStudio.Text.Editor.WpfTextViewMarginFactory>(new global::Microsoft.VisualStudio.AssetSystem.CompositionModel.Runtime.AssemblyActivator(global::AssemblyActivator.GetEditorAssembly), new global::Microsoft.VisualStudio.AssetSystem.CompositionModel.Runtime.InstanceActivator(global::InstanceActivator.CreateWpfLineNumberMarginFactory), new global::Microsoft.VisualStudio.AssetSystem.CompositionModel.Runtime.ProductionActivator<global::Microsoft.VisualStudio.Text.Editor.WpfTextViewMarginFactory>(global::ProductionActivator.GetWpfLineNumberMarginFactory), "Microsoft.VisualStudio.Text.Editor.Implementation.WpfLineNumberMarginFactory"));
@@ -48,9 +41,7 @@ internal static partial class ExtensionActivator {
         // The line-number margin sets no Before or After of its own. Its place among the Left
         // margins comes only from the two entries that name it.
         lineNumberMargin.MarginPlacement = global::Microsoft.VisualStudio.Text.Editor.MarginPlacement.Left;
-        lineNumberMarginSlots[lineNumberMarginIndex] = lineNumberMargin;
-        global::Microsoft.VisualStudio.Text.Editor.IWpfTextViewMarginFactoryExtension[] horizontalScrollbarSlots = extensions;
-        int horizontalScrollbarIndex = 2;
+        extensions[1] = lineNumberMargin;
         // Built exactly like the line-number margin, using the horizontal scrollbar
         // ProductionActivator and InstanceActivator methods.
         global::Microsoft.VisualStudio.Text.Editor.WpfTextViewMarginProduction horizontalScrollbar = new global::Microsoft.VisualStudio.Text.Editor.WpfTextViewMarginProduction(siteFactory.CreateProductionSite<global::Microsoft.VisualStudio.Text.Editor.WpfTextViewMarginFactory>(new global::Microsoft.VisualStudio.AssetSystem.CompositionModel.Runtime.AssemblyActivator(global::AssemblyActivator.GetEditorAssembly), new global::Microsoft.VisualStudio.AssetSystem.CompositionModel.Runtime.InstanceActivator(global::InstanceActivator.CreateDefaultHorizontalScrollbarFactory), new global::Microsoft.VisualStudio.AssetSystem.CompositionModel.Runtime.ProductionActivator<global::Microsoft.VisualStudio.Text.Editor.WpfTextViewMarginFactory>(global::ProductionActivator.GetDefaultHorizontalScrollbarFactory), "Microsoft.VisualStudio.Text.Editor.Implementation.DefaultHorizontalScrollbarFactory"));
@@ -59,17 +50,13 @@ internal static partial class ExtensionActivator {
         // Bottom for this one and Right for the vertical one, so there is nothing on the same side
         // to order against.
         horizontalScrollbar.MarginPlacement = global::Microsoft.VisualStudio.Text.Editor.MarginPlacement.Bottom;
-        horizontalScrollbarSlots[horizontalScrollbarIndex] = horizontalScrollbar;
-        global::Microsoft.VisualStudio.Text.Editor.IWpfTextViewMarginFactoryExtension[] verticalScrollbarSlots = extensions;
-        int verticalScrollbarIndex = 3;
+        extensions[2] = horizontalScrollbar;
         // Fourth entry, built with GetDefaultVerticalScrollbarFactory and the vertical scrollbar
         // InstanceActivator.
         global::Microsoft.VisualStudio.Text.Editor.WpfTextViewMarginProduction verticalScrollbar = new global::Microsoft.VisualStudio.Text.Editor.WpfTextViewMarginProduction(siteFactory.CreateProductionSite<global::Microsoft.VisualStudio.Text.Editor.WpfTextViewMarginFactory>(new global::Microsoft.VisualStudio.AssetSystem.CompositionModel.Runtime.AssemblyActivator(global::AssemblyActivator.GetEditorAssembly), new global::Microsoft.VisualStudio.AssetSystem.CompositionModel.Runtime.InstanceActivator(global::InstanceActivator.CreateDefaultVerticalScrollbarFactory), new global::Microsoft.VisualStudio.AssetSystem.CompositionModel.Runtime.ProductionActivator<global::Microsoft.VisualStudio.Text.Editor.WpfTextViewMarginFactory>(global::ProductionActivator.GetDefaultVerticalScrollbarFactory), "Microsoft.VisualStudio.Text.Editor.Implementation.DefaultVerticalScrollbarFactory"));
         verticalScrollbar.Name = "Wpf Vertical Scrollbar";
         verticalScrollbar.MarginPlacement = global::Microsoft.VisualStudio.Text.Editor.MarginPlacement.Right;
-        verticalScrollbarSlots[verticalScrollbarIndex] = verticalScrollbar;
-        global::Microsoft.VisualStudio.Text.Editor.IWpfTextViewMarginFactoryExtension[] spacerMarginSlots = extensions;
-        int spacerMarginIndex = 4;
+        extensions[3] = verticalScrollbar;
         // The spacer is stored at index 4, the last slot, so after this store every element of the
         // five-element array is non-null.
         global::Microsoft.VisualStudio.Text.Editor.WpfTextViewMarginProduction spacerMargin = new global::Microsoft.VisualStudio.Text.Editor.WpfTextViewMarginProduction(siteFactory.CreateProductionSite<global::Microsoft.VisualStudio.Text.Editor.WpfTextViewMarginFactory>(new global::Microsoft.VisualStudio.AssetSystem.CompositionModel.Runtime.AssemblyActivator(global::AssemblyActivator.GetEditorAssembly), new global::Microsoft.VisualStudio.AssetSystem.CompositionModel.Runtime.InstanceActivator(global::InstanceActivator.CreateSpacerMarginFactory), new global::Microsoft.VisualStudio.AssetSystem.CompositionModel.Runtime.ProductionActivator<global::Microsoft.VisualStudio.Text.Editor.WpfTextViewMarginFactory>(global::ProductionActivator.GetSpacerMarginFactory), "Microsoft.VisualStudio.Text.Editor.Implementation.SpacerMarginFactory"));
@@ -79,7 +66,7 @@ internal static partial class ExtensionActivator {
         // numbers, spacer, although the array holds them at indexes 0, 1 and 4.
         spacerMargin.After = "Wpf Line Number Margin";
         spacerMargin.MarginPlacement = global::Microsoft.VisualStudio.Text.Editor.MarginPlacement.Left;
-        spacerMarginSlots[spacerMarginIndex] = spacerMargin;
+        extensions[4] = spacerMargin;
         // The index order (mark, line number, horizontal, vertical, spacer) is simply the order of
         // the code above. It is independent of the placement, Before and After values set on each
         // entry.
@@ -95,8 +82,6 @@ internal static partial class ExtensionActivator {
         // The length 4 must match the indexes 0 to 3 filled below; a mismatch gives the same
         // exception or null slot as in the margin array.
         global::Microsoft.VisualStudio.Text.Editor.IKeyProcessorFactoryExtension[] extensions = new global::Microsoft.VisualStudio.Text.Editor.IKeyProcessorFactoryExtension[4];
-        global::Microsoft.VisualStudio.Text.Editor.IKeyProcessorFactoryExtension[] editorProcessorSlots = extensions;
-        int editorProcessorIndex = 0;
         // The editor key processor provider is the only key processor here loaded through
         // GetPowerShellSeAssembly.
         global::Microsoft.VisualStudio.Text.Editor.KeyProcessorFactoryProduction editorProcessor = new global::Microsoft.VisualStudio.Text.Editor.KeyProcessorFactoryProduction(siteFactory.CreateProductionSite<global::Microsoft.VisualStudio.Text.Editor.KeyProcessorFactory>(new global::Microsoft.VisualStudio.AssetSystem.CompositionModel.Runtime.AssemblyActivator(global::AssemblyActivator.GetPowerShellSeAssembly), new global::Microsoft.VisualStudio.AssetSystem.CompositionModel.Runtime.InstanceActivator(global::InstanceActivator.CreateEditorKeyProcessorProvider), new global::Microsoft.VisualStudio.AssetSystem.CompositionModel.Runtime.ProductionActivator<global::Microsoft.VisualStudio.Text.Editor.KeyProcessorFactory>(global::ProductionActivator.GetEditorKeyProcessorProvider), "PowerShellSE.EditorKeyProcessorProvider"));
@@ -105,18 +90,14 @@ internal static partial class ExtensionActivator {
         // constraint is set between these two, so this list does not fix their order relative to
         // each other.
         editorProcessor.Before = "DefaultKeyProcessor";
-        editorProcessorSlots[editorProcessorIndex] = editorProcessor;
-        global::Microsoft.VisualStudio.Text.Editor.IKeyProcessorFactoryExtension[] postProcessorSlots = extensions;
-        int postProcessorIndex = 1;
+        extensions[0] = editorProcessor;
         global::Microsoft.VisualStudio.Text.Editor.KeyProcessorFactoryProduction postProcessor = new global::Microsoft.VisualStudio.Text.Editor.KeyProcessorFactoryProduction(siteFactory.CreateProductionSite<global::Microsoft.VisualStudio.Text.Editor.KeyProcessorFactory>(new global::Microsoft.VisualStudio.AssetSystem.CompositionModel.Runtime.AssemblyActivator(global::AssemblyActivator.GetEditorAssembly), new global::Microsoft.VisualStudio.AssetSystem.CompositionModel.Runtime.InstanceActivator(global::InstanceActivator.CreateIntellisensePostKeyProcessorFactory), new global::Microsoft.VisualStudio.AssetSystem.CompositionModel.Runtime.ProductionActivator<global::Microsoft.VisualStudio.Text.Editor.KeyProcessorFactory>(global::ProductionActivator.GetIntellisensePostKeyProcessorFactory), "Microsoft.VisualStudio.Language.Intellisense.Implementation.IntellisensePostKeyProcessorFactory"));
         postProcessor.Name = "Intellisense Postprocess KeyProcessor";
         // Declared After DefaultKeyProcessor, even though it is stored at index 1, ahead of the
         // default processor at index 3. Array position here does not reflect the declared
         // ordering.
         postProcessor.After = "DefaultKeyProcessor";
-        postProcessorSlots[postProcessorIndex] = postProcessor;
-        global::Microsoft.VisualStudio.Text.Editor.IKeyProcessorFactoryExtension[] preProcessorSlots = extensions;
-        int preProcessorIndex = 2;
+        extensions[1] = postProcessor;
         // Third entry, built with GetIntellisensePreKeyProcessorFactory and the Intellisense
         // preprocessor InstanceActivator.
         global::Microsoft.VisualStudio.Text.Editor.KeyProcessorFactoryProduction preProcessor = new global::Microsoft.VisualStudio.Text.Editor.KeyProcessorFactoryProduction(siteFactory.CreateProductionSite<global::Microsoft.VisualStudio.Text.Editor.KeyProcessorFactory>(new global::Microsoft.VisualStudio.AssetSystem.CompositionModel.Runtime.AssemblyActivator(global::AssemblyActivator.GetEditorAssembly), new global::Microsoft.VisualStudio.AssetSystem.CompositionModel.Runtime.InstanceActivator(global::InstanceActivator.CreateIntellisensePreKeyProcessorFactory), new global::Microsoft.VisualStudio.AssetSystem.CompositionModel.Runtime.ProductionActivator<global::Microsoft.VisualStudio.Text.Editor.KeyProcessorFactory>(global::ProductionActivator.GetIntellisensePreKeyProcessorFactory), "Microsoft.VisualStudio.Language.Intellisense.Implementation.IntellisensePreKeyProcessorFactory"));
@@ -124,14 +105,12 @@ internal static partial class ExtensionActivator {
         // This is the second Before constraint on DefaultKeyProcessor, so two entries are declared
         // to precede it and one to follow it.
         preProcessor.Before = "DefaultKeyProcessor";
-        preProcessorSlots[preProcessorIndex] = preProcessor;
-        global::Microsoft.VisualStudio.Text.Editor.IKeyProcessorFactoryExtension[] defaultProcessorSlots = extensions;
-        int defaultProcessorIndex = 3;
+        extensions[2] = preProcessor;
         global::Microsoft.VisualStudio.Text.Editor.KeyProcessorFactoryProduction defaultProcessor = new global::Microsoft.VisualStudio.Text.Editor.KeyProcessorFactoryProduction(siteFactory.CreateProductionSite<global::Microsoft.VisualStudio.Text.Editor.KeyProcessorFactory>(new global::Microsoft.VisualStudio.AssetSystem.CompositionModel.Runtime.AssemblyActivator(global::AssemblyActivator.GetEditorAssembly), new global::Microsoft.VisualStudio.AssetSystem.CompositionModel.Runtime.InstanceActivator(global::InstanceActivator.CreateDefaultKeyProcessorFactory), new global::Microsoft.VisualStudio.AssetSystem.CompositionModel.Runtime.ProductionActivator<global::Microsoft.VisualStudio.Text.Editor.KeyProcessorFactory>(global::ProductionActivator.GetDefaultKeyProcessorFactory), "Microsoft.VisualStudio.Text.Editor.Implementation.DefaultKeyProcessorFactory"));
         // This Name is the string that the Before and After values on the other three entries
         // refer to. All four spellings must match exactly. The entry sets no ordering of its own.
         defaultProcessor.Name = "DefaultKeyProcessor";
-        defaultProcessorSlots[defaultProcessorIndex] = defaultProcessor;
+        extensions[3] = defaultProcessor;
         // Returned in index order: editor provider, postprocessor, preprocessor, default.
         return extensions;
     }
@@ -143,18 +122,14 @@ internal static partial class ExtensionActivator {
     public static global::Microsoft.VisualStudio.Text.Editor.IMouseBindingFactoryExtension[] GetMouseBindingFactoryExtensions(global::Microsoft.VisualStudio.AssetSystem.CompositionModel.Runtime.IProductionSiteFactory siteFactory) {
         // The length 2 matches the indexes 0 and 1 filled below.
         global::Microsoft.VisualStudio.Text.Editor.IMouseBindingFactoryExtension[] extensions = new global::Microsoft.VisualStudio.Text.Editor.IMouseBindingFactoryExtension[2];
-        global::Microsoft.VisualStudio.Text.Editor.IMouseBindingFactoryExtension[] editorBindingSlots = extensions;
-        int editorBindingIndex = 0;
         // The editor mouse binding is built through GetPowerShellSeAssembly; the click binding
         // below is built through GetEditorAssembly.
         global::Microsoft.VisualStudio.Text.Editor.MouseBindingFactoryProduction editorBinding = new global::Microsoft.VisualStudio.Text.Editor.MouseBindingFactoryProduction(siteFactory.CreateProductionSite<global::Microsoft.VisualStudio.Text.Editor.MouseBindingFactory>(new global::Microsoft.VisualStudio.AssetSystem.CompositionModel.Runtime.AssemblyActivator(global::AssemblyActivator.GetPowerShellSeAssembly), new global::Microsoft.VisualStudio.AssetSystem.CompositionModel.Runtime.InstanceActivator(global::InstanceActivator.CreateEditorMouseBindingFactory), new global::Microsoft.VisualStudio.AssetSystem.CompositionModel.Runtime.ProductionActivator<global::Microsoft.VisualStudio.Text.Editor.MouseBindingFactory>(global::ProductionActivator.GetEditorMouseBindingFactory), "PowerShellSE.EditorMouseBindingFactory"));
         // Stored with no name or ordering values, so nothing in this class can refer to it by
         // name.
-        editorBindingSlots[editorBindingIndex] = editorBinding;
-        global::Microsoft.VisualStudio.Text.Editor.IMouseBindingFactoryExtension[] clickBindingSlots = extensions;
-        int clickBindingIndex = 1;
+        extensions[0] = editorBinding;
         global::Microsoft.VisualStudio.Text.Editor.MouseBindingFactoryProduction clickBinding = new global::Microsoft.VisualStudio.Text.Editor.MouseBindingFactoryProduction(siteFactory.CreateProductionSite<global::Microsoft.VisualStudio.Text.Editor.MouseBindingFactory>(new global::Microsoft.VisualStudio.AssetSystem.CompositionModel.Runtime.AssemblyActivator(global::AssemblyActivator.GetEditorAssembly), new global::Microsoft.VisualStudio.AssetSystem.CompositionModel.Runtime.InstanceActivator(global::InstanceActivator.CreateClickMouseBindingFactory), new global::Microsoft.VisualStudio.AssetSystem.CompositionModel.Runtime.ProductionActivator<global::Microsoft.VisualStudio.Text.Editor.MouseBindingFactory>(global::ProductionActivator.GetClickMouseBindingFactory), "Microsoft.VisualStudio.Text.Editor.Implementation.ClickMouseBindingFactory"));
-        clickBindingSlots[clickBindingIndex] = clickBinding;
+        extensions[1] = clickBinding;
         // Returns the editor binding at index 0 and the click binding at index 1.
         return extensions;
     }
