@@ -6,7 +6,6 @@ using System.Diagnostics.CodeAnalysis;
 using System.Collections.ObjectModel;
 using Microsoft.VisualStudio.AssetSystem.CompositionModel.Runtime;
 using Microsoft.VisualStudio.Text.Adornments;
-using ReadOnlyCollectionClass = System.Collections.ObjectModel.ReadOnlyCollection<Microsoft.VisualStudio.Text.Adornments.ITextMarkerProvider>;
 
 namespace Microsoft.VisualStudio.Text.Adornments
 {

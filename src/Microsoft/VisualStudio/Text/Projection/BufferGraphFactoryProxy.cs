@@ -6,8 +6,6 @@
 using Microsoft.VisualStudio.AssetSystem.CompositionModel.Runtime;
 using Microsoft.VisualStudio.Text;
 using Microsoft.VisualStudio.Text.Projection;
-using ContentTypeClass = Microsoft.VisualStudio.Utilities.IContentType;
-using TrackingSpan = Microsoft.VisualStudio.Text.ITrackingSpan;
 
 namespace Microsoft.VisualStudio.Text.Projection
 {

@@ -1,16 +1,14 @@
 /*
  * Creates projection buffers from an edit resolver and a list of tracking source spans, with or
  * without an explicit content type, by passing each call to the factory that the production site
- * supplies. ContentTypeClass and TrackingSpan are local aliases for IContentType and
- * ITrackingSpan, so these signatures match the interface.
+ * supplies.
  */
 using System.Collections.Generic;
 using Microsoft.VisualStudio.AssetSystem.CompositionModel.Runtime;
 using Microsoft.VisualStudio.Text;
 using Microsoft.VisualStudio.Text.Editor;
 using Microsoft.VisualStudio.Text.Projection;
-using ContentTypeClass = Microsoft.VisualStudio.Utilities.IContentType;
-using TrackingSpan = Microsoft.VisualStudio.Text.ITrackingSpan;
+using Microsoft.VisualStudio.Utilities;
 
 namespace Microsoft.VisualStudio.Text.Projection
 {
@@ -26,7 +24,7 @@ namespace Microsoft.VisualStudio.Text.Projection
 
     public IProductionSite Site { get { return _site; } }
 
-    public IProjectionBuffer CreateProjectionBuffer(IProjectionEditResolver projectionEditResolver, ContentTypeClass contentType, IList<TrackingSpan> sourceSpans)
+    public IProjectionBuffer CreateProjectionBuffer(IProjectionEditResolver projectionEditResolver, IContentType contentType, IList<ITrackingSpan> sourceSpans)
     {
       return _site.Instance.CreateProjectionBuffer(projectionEditResolver, contentType, sourceSpans);
     }
@@ -35,7 +33,7 @@ namespace Microsoft.VisualStudio.Text.Projection
     /// This overload takes no content type and goes to the inner two-argument overload. This class
     /// picks no content type itself.
     /// </summary>
-    public IProjectionBuffer CreateProjectionBuffer(IProjectionEditResolver projectionEditResolver, IList<TrackingSpan> sourceSpans)
+    public IProjectionBuffer CreateProjectionBuffer(IProjectionEditResolver projectionEditResolver, IList<ITrackingSpan> sourceSpans)
     {
       return _site.Instance.CreateProjectionBuffer(projectionEditResolver, sourceSpans);
     }
