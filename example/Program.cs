@@ -1,6 +1,7 @@
 /*
- * The start: does the composition runtime's part and no more. It builds the runtime over the
- * Bindings assembly, asks it for the entry point and returns what the entry point's Run returns.
+ * Starts the script editor by doing the composition runtime's part and no more. It builds the
+ * runtime over the Bindings assembly, asks it for the entry point and returns what the entry
+ * point's Run returns.
  */
 using System.Reflection;
 using Microsoft.VisualStudio.AssetSystem;

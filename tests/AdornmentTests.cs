@@ -1,5 +1,5 @@
 /*
- * Job 7: adornment provider, surface and visual descriptions, the aggregator, the surface selector,
+ * Adornment provider, surface and visual descriptions, the aggregator, the surface selector,
  * surface managers, aggregate surfaces and the squiggle, text marker, tool tip and brace marker
  * factories.
  */

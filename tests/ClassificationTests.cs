@@ -1,5 +1,5 @@
 /*
- * Job 2: classification type, format and classifier provider descriptions, the type registry, the
+ * Classification type, format and classifier provider descriptions, the type registry, the
  * format map and the classifier aggregator.
  */
 using System.Linq;

@@ -1,5 +1,5 @@
 /*
- * Job 1: the content type, file extension and variable descriptions, and the three registries.
+ * The content type, file extension and variable descriptions, and the three registries.
  */
 using System.Collections.Generic;
 using System.Linq;

@@ -1,6 +1,6 @@
 /*
  * What every test starts from: the composition runtime over the Bindings assembly, built as the
- * host builds it, and the few content types and buffers the jobs work on.
+ * host builds it, and the few content types and buffers the tests work on.
  */
 using System.Collections.Generic;
 using System.Linq;

@@ -1,5 +1,5 @@
 /*
- * Job 4: completion, icon, controller, presenter and signature help descriptions, and the broker,
+ * Completion, icon, controller, presenter and signature help descriptions, and the broker,
  * session stack and signature help maps.
  */
 using System.Linq;

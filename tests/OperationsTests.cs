@@ -1,5 +1,5 @@
 /*
- * Job 6: find logic, text structure navigators, editor operations, buffer undo managers and the undo
+ * Find logic, text structure navigators, editor operations, buffer undo managers and the undo
  * history registry.
  */
 using System.Linq;

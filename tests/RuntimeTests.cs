@@ -1,7 +1,7 @@
 /*
- * The start (job 9), the editor trace descriptions (job 3), and the rules of the composition that
- * every job rests on: one shared service per interface, one part per creation method, and sites
- * that produce once.
+ * Starting the application, the editor trace descriptions, and the rules of the composition that
+ * every service and extension rests on: one shared service per interface, one part per creation
+ * method, and sites that produce once.
  */
 using System;
 using System.IO;

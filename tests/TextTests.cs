@@ -1,5 +1,5 @@
 /*
- * Job 5: text buffers, the buffer tracker, projection buffers, buffer graphs and documents.
+ * Text buffers, the buffer tracker, projection buffers, buffer graphs and documents.
  */
 using System;
 using System.Collections.Generic;

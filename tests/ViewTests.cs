@@ -1,5 +1,5 @@
 /*
- * Job 8: the editor factory and tracker, the text view service, margins, key processors, mouse
+ * The editor factory and tracker, the text view service, margins, key processors, mouse
  * bindings, line transforms, scroll maps and formatted text sources.
  */
 using System.IO;
