@@ -84,9 +84,9 @@ internal static class ServiceActivator
 	/// </summary>
 	public static IBufferTracker CreateBufferTracker(IProductionSiteFactory siteFactory) { return new BufferTrackerProxy(siteFactory.CreateProductionSite<IBufferTracker>(new Microsoft.VisualStudio.AssetSystem.CompositionModel.Runtime.AssemblyActivator(AssemblyActivator.Editor), new Microsoft.VisualStudio.AssetSystem.CompositionModel.Runtime.InstanceActivator(InstanceActivator.CreateBufferFactory), new ProductionActivator<IBufferTracker>(ProductionActivator.GetBufferTracker), "")); }
 	/// <summary>
-	/// Trace: the factory receives AssemblyActivator.Editor, CreateBufferFactory and
-	/// GetTextBufferFactory and returns a site typed ITextBufferFactory. That site is wrapped in
-	/// TextBufferFactoryProxy, which the caller sees only as ITextBufferFactory.
+	/// The factory receives AssemblyActivator.Editor, CreateBufferFactory and GetTextBufferFactory
+	/// and returns a site typed ITextBufferFactory. That site is wrapped in TextBufferFactoryProxy,
+	/// which the caller sees only as ITextBufferFactory.
 	/// </summary>
 	public static ITextBufferFactory CreateTextBufferFactory(IProductionSiteFactory siteFactory) { return new TextBufferFactoryProxy(siteFactory.CreateProductionSite<ITextBufferFactory>(new Microsoft.VisualStudio.AssetSystem.CompositionModel.Runtime.AssemblyActivator(AssemblyActivator.Editor), new Microsoft.VisualStudio.AssetSystem.CompositionModel.Runtime.InstanceActivator(InstanceActivator.CreateBufferFactory), new ProductionActivator<ITextBufferFactory>(ProductionActivator.GetTextBufferFactory), "")); }
 	/// <summary>
